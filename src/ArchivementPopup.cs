@@ -56,8 +56,8 @@ public class ArchivementPopup : Singleton<ArchivementPopup>
     public void ShowPopup(Lordetra.Archivement.ArchiveData data, int level)
     {
         var frameIndex = frames.Length - data.conditions.Length + level;
-        // The icon is always null here, so the icon image is blanked.
-        bundles.Enqueue(new ShowBundle(null, frames[frameIndex], data.title, string.Format(data.description, data.conditions[level].value)));
+        // The icon is the achievement's own, by its id.
+        bundles.Enqueue(new ShowBundle(icons[(int)data.id], frames[frameIndex], data.title, string.Format(data.description, data.conditions[level].value)));
 
         // Only one coroutine drains the queue; calls made while it runs just add to the queue.
         if (coUpdate == null)
@@ -69,6 +69,7 @@ public class ArchivementPopup : Singleton<ArchivementPopup>
 
     IEnumerator IEUpdate()
     {
+        panel.SetActive(true);
         while (bundles.Count > 0)
         {
             var bundle = bundles.Dequeue();
@@ -91,6 +92,7 @@ public class ArchivementPopup : Singleton<ArchivementPopup>
         }
 
         // Cleared only after the queue is empty, so the next ShowPopup starts a new drain.
+        panel.SetActive(false);
         coUpdate = null;
     }
 }
