@@ -279,7 +279,7 @@ namespace UnityEngine
         static readonly HashSet<Component> started = new HashSet<Component>();
         internal static bool quit;
 
-        public const float frameTime = 1f / 60f;
+        const float frameTime = 1f / 60f;
         public static float time { get; private set; }
 
         /// <summary>
