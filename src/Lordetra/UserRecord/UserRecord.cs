@@ -154,10 +154,10 @@ namespace Lordetra.UserRecord
 
             // With 1000 notes each note is worth 350; a perfect then gives 350, a great 245. Zero
             // notes gives zero per judge instead of dividing by zero.
-            double count = MAX_NOTE <= 0 ? 0 : MAX_SCORE / MAX_NOTE;
+            double scorePerNote = MAX_NOTE <= 0 ? 0 : MAX_SCORE / MAX_NOTE;
             JUDGE_PER_SCORE = new double[(int)JUDGE.Count];
             for (int i = 0; i < JUDGE_PER_SCORE.Length; i++)
-                JUDGE_PER_SCORE[i] = count * (JUDGE_PER_RATE[i] * 0.1f);
+                JUDGE_PER_SCORE[i] = scorePerNote * (JUDGE_PER_RATE[i] * 0.1f);
 
             this.cutJudge = cutJudge;
         }
@@ -187,8 +187,8 @@ namespace Lordetra.UserRecord
                 ratePoint += JUDGE_PER_RATE[(int)endJudge];
                 // Rate is points over the best possible so far: 3 hits scoring 10+7+4 give 21/30,
                 // stored as 70.00.
-                float count = endHitCount * JUDGE_PER_RATE[(int)JUDGE.Perfect];
-                noteScore.rate = Mathf.RoundToInt((ratePoint / count) * 10000) * 0.01f;
+                float maxRatePoint = endHitCount * JUDGE_PER_RATE[(int)JUDGE.Perfect];
+                noteScore.rate = Mathf.RoundToInt((ratePoint / maxRatePoint) * 10000) * 0.01f;
 
                 scorePoint += JUDGE_PER_SCORE[(int)endJudge];
                 // Once perfects reach the combo total the score is pinned to the maximum, hiding
@@ -198,10 +198,10 @@ namespace Lordetra.UserRecord
 
             }
 
-            int nt = noteScore.Sum;
+            int noteCount = noteScore.Sum;
             // Full combo is judged only after every note is counted; plus mode is taken to be a
             // cut at Bad.
-            if (nt > 0 && nt >= MAX_COMBO) JudgeFullCombo(cutJudge == JUDGE.Bad);
+            if (noteCount > 0 && noteCount >= MAX_COMBO) JudgeFullCombo(cutJudge == JUDGE.Bad);
         }
 
         public ScoreBase GetScoreBase()
