@@ -26,8 +26,7 @@ public class CardPanel : MonoBehaviour {
             cardList.Add(BundlePackage.storyBundle.value.haveCards[i]);
         }
 
-        var haveCount = cardList.Count;
-        SetupCardList(cardList, haveCount);
+        SetupCardList(cardList, cardList.Count);
     }
 
     protected void SetupCardList(List<HaveCard> cardList, int haveCount) {
@@ -35,10 +34,9 @@ public class CardPanel : MonoBehaviour {
         for (var i=0;i<cardObjects.Length;i++) {
             cardObjects[i].gameObject.SetActive(i < haveCount);
             if (i < haveCount) {
-                var id = cardList[i].id;
                 // Fetches the card at the owned level, so the description shows that level's
                 // value.
-                var card = BundlePackage.resourceBundle.GetCard(id, cardList[i].level);
+                var card = BundlePackage.resourceBundle.GetCard(cardList[i].id, cardList[i].level);
                 cardObjects[i].Setup(card);
             }
         }
