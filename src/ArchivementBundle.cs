@@ -30,7 +30,7 @@ public class ArchivementBundle : SaveBundle<Archivement>
     /// missing one. Each Condition's first number is filled into the description's {0}, as
     /// ShowPopup does with conditions[level].value. The conditions run in level order, so
     /// IsClearAll counts how many have been cleared. Most entries have three levels, some only one.
-    /// The bool marks a set of entries, the last six.
+    /// The bool marks the hidden ones, the last six.
     /// </summary>
     private void InitArchiveData()
     {

@@ -32,8 +32,7 @@ public class CardActivePanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Nothing in the code shown here calls this, so it has to be called from outside, such as an
-    /// animation event.
+    /// Called by an event at the end of the panel's animation.
     /// </summary>
     public void OnEndActive()
     {

@@ -58,8 +58,7 @@ namespace Lordetra.UserRecord
             score.rank = rank;
             score.isFullCombo = isFullCombo;
 
-            // Assigns the same RecordNote reference, so the copy and this record share note counts
-            // unless RecordNote is a struct.
+            // RecordNote is a struct, so the copy gets its own note counts.
             score.noteScore = noteScore;
 
             return score;
